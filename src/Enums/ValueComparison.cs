@@ -1,0 +1,11 @@
+namespace Server.Helmets.Inspections.SDK.Enums
+{
+    /// <summary>
+    /// Both comparisons are strict.
+    /// </summary>
+    public enum ValueComparison
+    {
+        IsLessThan,
+        IsGreaterThan
+    }
+}

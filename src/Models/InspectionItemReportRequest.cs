@@ -1,0 +1,23 @@
+namespace Server.Helmets.Inspections.SDK.Models
+{
+    using System;
+    using System.ComponentModel.DataAnnotations;
+
+    /// <summary>
+    /// Report query. To may be null, and no check here requires To to come after From.
+    /// </summary>
+    public class InspectionItemReportRequest
+    {
+        public int UserId { get; set; }
+        
+        /// <summary>
+        /// On a non-nullable int, [Required] always passes, even for 0.
+        /// </summary>
+        [Required]
+        public int CompanyId { get; set;}
+
+        public DateTimeOffset From { get; set; }
+        
+        public DateTimeOffset? To { get; set; }
+    }
+}

@@ -6,6 +6,7 @@ namespace Server.Helmets.Inspections.SDK.Concrete
     using Server.Helmets.Inspections.SDK.Models;
     using Server.Lib.ApiInteraction.Abstract;
     using Server.Lib.ApiInteraction.Concrete;
+    using HttpClientHandler = Server.Lib.ApiInteraction.Concrete.HttpClientHandler;
 
     /// <summary>
     /// HTTP client for inspection points. Create and patch have typed failure enums.

@@ -118,6 +118,9 @@ namespace Server.Helmets.Inspections.SDK.Tests
             var report = await this._reports.SelectAsync(new InspectionItemReportRequest { CompanyId = 4, From = _from.AddHours(-1), To = _from.AddDays(1) });
             var planned = Assert.Single(Assert.Single(report.Items).PlannedPeriods);
             Assert.Equal((_from, _from.AddHours(1)), (planned.From, planned.To));
+
+            var missing = await Assert.ThrowsAsync<ApiException<string>>(() => this._reports.SelectAsync(new InspectionItemReportRequest { From = _from }));
+            Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
         }
 
         [Fact]
@@ -125,6 +128,9 @@ namespace Server.Helmets.Inspections.SDK.Tests
         {
             await this.CreatePoint(5, "Gate");
             await this._composer.ComposeAsync(new ReportComposeRequest { CompanyId = 5, From = _from, To = _from.AddDays(1) });
+
+            var missing = await Assert.ThrowsAsync<ApiException<string>>(() => this._composer.ComposeAsync(new ReportComposeRequest { From = _from, To = _from.AddDays(1) }));
+            Assert.Equal(HttpStatusCode.BadRequest, missing.StatusCode);
         }
 
         private Task<InspectionItemResponse?> CreatePoint(int companyId, string name) =>

@@ -11,10 +11,10 @@ namespace Server.Helmets.Inspections.SDK.Models
         public int UserId { get; set; }
         
         /// <summary>
-        /// On a non-nullable int, [Required] always passes, even for 0.
+        /// Nullable so that [Required] catches a missing value instead of passing 0.
         /// </summary>
         [Required]
-        public int CompanyId { get; set;}
+        public int? CompanyId { get; set;}
 
         public DateTimeOffset From { get; set; }
         

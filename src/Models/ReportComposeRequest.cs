@@ -12,7 +12,7 @@ namespace Server.Helmets.Inspections.SDK.Models
         public int UserId { get; set; }
         
         [Required]
-        public int CompanyId { get; set;}
+        public int? CompanyId { get; set;}
 
         public DateTimeOffset From { get; set; }
         

@@ -194,7 +194,7 @@ namespace InspectionsServer
         /// </summary>
         public IResult Compose(ReportComposeRequest request)
         {
-            var report = this.Report(request.CompanyId, request.From, request.To);
+            var report = this.Report(request.CompanyId.Value, request.From, request.To);
             Console.WriteLine($"Report composed: company {report.CompanyId}, {report.From:o} to {report.To:o}, "
                 + $"{report.Items.Count} points, {report.Items.Sum(item => item.PlannedPeriods.Count)} planned periods");
             return Results.Ok();

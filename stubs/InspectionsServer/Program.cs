@@ -62,7 +62,7 @@ namespace InspectionsServer
                 Handle(request, store, () => store.DeleteRule(request)));
 
             app.MapGet("/InspectionItemReports", ([AsParameters] InspectionItemReportRequest request) =>
-                Handle(request, store, () => Results.Ok(store.Report(request.CompanyId, request.From, request.To ?? DateTimeOffset.UtcNow))));
+                Handle(request, store, () => Results.Ok(store.Report(request.CompanyId.Value, request.From, request.To ?? DateTimeOffset.UtcNow))));
             app.MapPost("/ReportComposer", (ReportComposeRequest request) =>
                 Handle(request, store, () => store.Compose(request)));
 

@@ -23,9 +23,9 @@ namespace Server.Helmets.Inspections.SDK.Models.Validations
         /// <summary>
         /// A missing value on either side counts as success, so [Required] has to catch nulls.
         /// </summary>
-        protected override ValidationResult? IsValid(object? value1, ValidationContext validationContext)
+        protected override ValidationResult? IsValid(object? value, ValidationContext validationContext)
         {
-            if (value1 == null)
+            if (value == null)
             {
                 return ValidationResult.Success;
             }
@@ -40,13 +40,13 @@ namespace Server.Helmets.Inspections.SDK.Models.Validations
             }
             
             // A boxed int? reports int here, so nullable properties reach the matching branch.
-            var valueType = value1.GetType();
+            var valueType = value.GetType();
 
             // The other property must box to the same type, or the cast throws
             // InvalidCastException.
             if (valueType == typeof (DateTimeOffset))
             {
-                var entityInstanceValue = (DateTimeOffset) value1;
+                var entityInstanceValue = (DateTimeOffset) value;
                 var compareFromFieldValue = (DateTimeOffset)compareFieldValue;
 
                 switch (ComparisonOperator)
@@ -63,7 +63,7 @@ namespace Server.Helmets.Inspections.SDK.Models.Validations
 
             if (valueType == typeof (DateTime))
             {
-                var entityInstanceValue = (DateTime) value1;
+                var entityInstanceValue = (DateTime) value;
                 var compareFromFieldValue = (DateTime) compareFieldValue;
 
                 switch (ComparisonOperator)
@@ -79,7 +79,7 @@ namespace Server.Helmets.Inspections.SDK.Models.Validations
 
             if (valueType == typeof (long))
             {
-                var entityInstanceValue = (long) value1;
+                var entityInstanceValue = (long) value;
                 var compareFromFieldValue = (long)compareFieldValue;
 
                 switch (ComparisonOperator)
@@ -95,7 +95,7 @@ namespace Server.Helmets.Inspections.SDK.Models.Validations
 
             if (valueType == typeof (int))
             {
-                var entityInstanceValue = (int) value1;
+                var entityInstanceValue = (int) value;
                 var compareFromFieldValue = (int)compareFieldValue;
 
                 switch (ComparisonOperator)
